@@ -1,0 +1,6 @@
+namespace Autodesk.Aec.SpaceOffsetRulesManager
+{
+    public class kAllTypes
+    {
+    }
+}
