@@ -1,0 +1,10 @@
+namespace Autodesk.Aec.SpaceOffsetRulesManager
+{
+    public enum AecSpaceOffsetType
+    {
+        Adjacent,
+        Center,
+        Opposite,
+        NoChange
+    }
+}

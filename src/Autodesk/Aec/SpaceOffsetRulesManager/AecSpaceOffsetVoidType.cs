@@ -1,0 +1,11 @@
+namespace Autodesk.Aec.SpaceOffsetRulesManager
+{
+    public enum AecSpaceOffsetVoidType
+    {
+        NoChange,
+        Adjacent,
+        Center,
+        Opposite,
+        Remove
+    }
+}

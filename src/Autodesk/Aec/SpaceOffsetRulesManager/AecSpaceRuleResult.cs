@@ -1,0 +1,9 @@
+namespace Autodesk.Aec.SpaceOffsetRulesManager
+{
+    public enum AecSpaceRuleResult
+    {
+        Calculate,
+        NoBoundary,
+        CustomBoundary
+    }
+}
