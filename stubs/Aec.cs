@@ -1,12 +1,5 @@
 // Stand-in for the part of AutoCAD Architecture's managed API that this project calls: a plain
 // in-memory replacement written from its callers, not the real host (a CAD system, not rebuilt here).
-namespace Autodesk.Aec
-{
-    public class ArxRuntimeException
-    {
-    }
-}
-
 namespace Autodesk.Aec.DatabaseServices
 {
     using System.Collections;

@@ -54,28 +54,6 @@ namespace Autodesk.AutoCAD.Runtime
     }
 }
 
-namespace Autodesk.AutoCAD.Colors
-{
-    public class Color
-    {
-    }
-}
-
-namespace Autodesk.AutoCAD.Geometry
-{
-    public class Point3d
-    {
-    }
-
-    public class Point3dCollection
-    {
-    }
-
-    public class Vector3d
-    {
-    }
-}
-
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     using System.Collections;
@@ -154,18 +132,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     }
 
     public class Entity : DBObject
-    {
-    }
-
-    public class DwgFiler
-    {
-    }
-
-    public class DxfFiler
-    {
-    }
-
-    public class ObjectIdCollection
     {
     }
 }

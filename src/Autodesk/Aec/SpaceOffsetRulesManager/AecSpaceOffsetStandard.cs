@@ -3,27 +3,13 @@ namespace Autodesk.Aec.SpaceOffsetRulesManager
     using System;
     using System.Reflection;
     using System.Runtime.InteropServices;
-    using Autodesk.AutoCAD.Runtime;
-    using Autodesk.AutoCAD.Colors;
     using Autodesk.AutoCAD.DatabaseServices;
-    using Autodesk.AutoCAD.Geometry;
     using Autodesk.Aec.DatabaseServices;
     using Autodesk.Aec.Geometry;
-    using Autodesk.Aec.Modeler;
-    using AecSpaceOffsetBoundaryTypeUnmanaged = global::AecSpaceOffsetBoundaryType;
-    using ArxRuntimeException = Autodesk.Aec.ArxRuntimeException;
-    using Color = Autodesk.AutoCAD.Colors.Color;
     using DBObject = Autodesk.AutoCAD.DatabaseServices.DBObject;
     using Database = Autodesk.AutoCAD.DatabaseServices.Database;
-    using DwgFiler = Autodesk.AutoCAD.DatabaseServices.DwgFiler;
-    using DxfFiler = Autodesk.AutoCAD.DatabaseServices.DxfFiler;
-    using Entity = Autodesk.AutoCAD.DatabaseServices.Entity;
     using ObjectId = Autodesk.AutoCAD.DatabaseServices.ObjectId;
-    using ObjectIdCollection = Autodesk.AutoCAD.DatabaseServices.ObjectIdCollection;
-    using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
-    using Point3dCollection = Autodesk.AutoCAD.Geometry.Point3dCollection;
     using Transaction = Autodesk.AutoCAD.DatabaseServices.Transaction;
-    using Vector3d = Autodesk.AutoCAD.Geometry.Vector3d;
 
     public abstract class AecSpaceOffsetStandard
     {
